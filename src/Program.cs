@@ -61,7 +61,7 @@ public static class Program
         var objects = SceneManager.active.objects;
         Input.Hold(words);
         if (words[0] is "enter" or "exit")
-            objects.Find(o => o.name == words[1]).SendMessage(words[0] == "enter" ? "OnTriggerEnter2D" : "OnTriggerExit2D", objects.Find(o => o.name == words[2]).transform.GetComponent<Collider2D>());
+            objects.Find(o => o.name == words[1]).SendMessage("OnTrigger" + (words[0] == "enter" ? "Enter" : "Exit") + "2D", objects.Find(o => o.name == words[2]).transform.GetComponent<Collider2D>());
         if (words[0] == "click" && menu.buttons[int.Parse(words[1]) - 1].interactable)
             menu.openLevel(int.Parse(words[1]));
         if (words[0] == "toggle")

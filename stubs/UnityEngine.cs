@@ -13,7 +13,7 @@ namespace UnityEngine
     {
         public string name, tag;
         public bool activeSelf = true;
-        public List<Component> components = new();
+        public List<Component> components = [];
         public Transform transform;
 
         public GameObject(string name)
@@ -22,6 +22,7 @@ namespace UnityEngine
             transform = AddComponent<Transform>();
             SceneManager.active.objects.Add(this);
         }
+
         public T AddComponent<T>() where T : Component, new()
         {
             components.Add(new T { gameObject = this });
@@ -127,7 +128,7 @@ namespace UnityEngine.UI { public class Button : MonoBehaviour { public bool int
 
 namespace UnityEngine.SceneManagement
 {
-    public record Scene(int buildIndex) { public List<GameObject> objects = new(); }
+    public record Scene(int buildIndex) { public List<GameObject> objects = []; }
 
     public static class SceneManager
     {
